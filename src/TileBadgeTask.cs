@@ -2,6 +2,7 @@ using System;
 using Windows.ApplicationModel.Background;
 using WinStore.Instrumentation;
 using WinStore.LiveTile;
+using Windows.UI.Notifications;
 
 namespace WinStoreTasks
 {
@@ -36,7 +37,6 @@ namespace WinStoreTasks
             catch (Exception exc)
             {
                 Log.LogExceptionCatch(exc, "LiveTile: Failed to run TileUpdateTask. ");
-                deferral.Complete();
             }
 
             Log.LogInformation("LiveTile: TileUpdateTask completed");
@@ -46,6 +46,7 @@ namespace WinStoreTasks
 
         private void UpdateBadge()
         {
+            BadgeUpdateManager.CreateBadgeUpdaterForApplication().Clear();
         }
     }
 }
