@@ -7,7 +7,7 @@ using Windows.UI.Notifications;
 namespace WinStoreTasks
 {
     /// <summary>
-    /// Background task to update cutom tile
+    /// Background task to update custom tile
     /// </summary>
     internal sealed class TileBadgeTask : IBackgroundTask
     {
